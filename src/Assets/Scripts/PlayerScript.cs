@@ -169,7 +169,7 @@ public class PlayerScript : MonoBehaviour
         }
 
         velocity.y -= gravity * Time.deltaTime;
-        controller.Move(velocity * Time.deltaTime);
+        controller.Move((velocity + impact) * Time.deltaTime);
 
         anim.SetFloat("Speed", velocity.x);
 

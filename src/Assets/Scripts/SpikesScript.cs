@@ -19,6 +19,7 @@ public class SpikesScript : MonoBehaviour
     {
         if(other.gameObject.name == "Player")
         {
+            PlaySound(extraLife);
             Player.transform.GetComponent<PlayerScript>().ResetPos();
             Player.transform.GetComponent<PlayerScript>().RemoveLife();
         }
