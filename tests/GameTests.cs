@@ -31,6 +31,7 @@ public class GameTests
 
     static GameObject Find(string name) => Engine.objects.Find(o => o.name == name);
     static Vector3 Player => Find("Player").transform.position;
+    static string StarNumber => Find("StarNumber").GetComponent<Text>().text;
     static object Anim(string name, string parameter) => Find(name).GetComponent<Animator>().parameters[parameter];
     static string Sound(GameObject gameObject) => gameObject.GetComponent<AudioSource>().clip?.name;
 
@@ -170,7 +171,7 @@ public class GameTests
         Play("60 d");
         Assert.Equal("extraLife", Sound(Find("Spikes")));
         Assert.True(Player.x < 5);
-        Assert.Equal("0", Find("StarNumber").GetComponent<Text>().text);
+        Assert.Equal("0", StarNumber);
         Assert.Equal(2f, Anim("Lives", "Lives"));
     }
 
@@ -179,9 +180,9 @@ public class GameTests
     {
         Load(1);
         Play("click CollectStar");
-        Assert.Equal("1", Find("StarNumber").GetComponent<Text>().text);
+        Assert.Equal("1", StarNumber);
         Play("click RemoveLife", "click RemoveLife");
-        Assert.Equal("0", Find("StarNumber").GetComponent<Text>().text);
+        Assert.Equal("0", StarNumber);
         Assert.Equal(1f, Anim("Lives", "Lives"));
         Play("click RemoveLife");
         Assert.Equal(4, Engine.scene);
@@ -194,9 +195,9 @@ public class GameTests
     {
         Load(1);
         Play("100 d");
-        Assert.Equal("1", Find("StarNumber").GetComponent<Text>().text);
+        Assert.Equal("1", StarNumber);
         Play("30 d");
-        Assert.Equal("2", Find("StarNumber").GetComponent<Text>().text);
+        Assert.Equal("2", StarNumber);
         Assert.Null(Find("Star"));
     }
 
