@@ -107,10 +107,16 @@ public class GameTests
         float before = Player.y;
         Play("5");
         Assert.True(Player.y > before);
+        PutPlayer(30);
         Play("600", "1 space", "30", "1 space", "30", "1 space");
         before = Player.y;
         Play("5");
         Assert.True(Player.y < before);
+        PutPlayer(39);
+        Play("20 d", "1 space", "30", "1 space", "30", "1 space");
+        before = Player.y;
+        Play("5");
+        Assert.True(Player.y > before);
     }
 
     [Theory]
@@ -243,7 +249,7 @@ public class GameTests
     }
 
     [Fact]
-    public void EdgesHoldThePlayerAndFallingLoadsHowToPlay()
+    public void EdgesHoldThePlayerAndFallingCostsALife()
     {
         Load(1);
         PutPlayer(-19);
@@ -256,7 +262,9 @@ public class GameTests
         Play("60 a");
         PutPlayer(61.5f);
         Play("120");
-        Assert.Equal(2, Engine.scene);
+        Assert.Equal(1, Engine.scene);
+        Assert.InRange(Player.x, -0.1f, 0.1f);
+        Assert.Equal(2f, Anim("Lives", "Lives"));
     }
 
     [Fact]

@@ -53,7 +53,8 @@ public class PlayerScript : MonoBehaviour
 
         if (transform.position.y <= -25.0f)
         {
-            SceneManager.LoadScene(2);
+            ResetPos();
+            RemoveLife();
         }
 
         if (transform.position.x <= -20f)
@@ -184,6 +185,7 @@ public class PlayerScript : MonoBehaviour
         {
             PlaySound(powerUpSound);
             powerUp = true;
+            countDown = 10f;
         }
     }
 
