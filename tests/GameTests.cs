@@ -103,20 +103,22 @@ public class GameTests
         PutPlayer(39);
         Play("20 d");
         Assert.Equal("powerUpSound", Sound(Find("Player")));
+        Assert.True(ThirdJumpRise() > 0);
+        PutPlayer(30);
+        Play("600");
+        Assert.True(ThirdJumpRise() < 0);
+        PutPlayer(39);
+        Play("20 d");
+        Assert.True(ThirdJumpRise() > 0);
+    }
+
+    // How far the player goes up in the 5 frames after a third press of Space.
+    static float ThirdJumpRise()
+    {
         Play("1 space", "30", "1 space", "30", "1 space");
         float before = Player.y;
         Play("5");
-        Assert.True(Player.y > before);
-        PutPlayer(30);
-        Play("600", "1 space", "30", "1 space", "30", "1 space");
-        before = Player.y;
-        Play("5");
-        Assert.True(Player.y < before);
-        PutPlayer(39);
-        Play("20 d", "1 space", "30", "1 space", "30", "1 space");
-        before = Player.y;
-        Play("5");
-        Assert.True(Player.y > before);
+        return Player.y - before;
     }
 
     [Theory]
