@@ -17,7 +17,7 @@ namespace UnityEngine
         }
 
         public static Vector3 zero => new Vector3(0, 0, 0);
-        public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
+        public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
         public Vector3 normalized => magnitude > 1e-5f ? this / magnitude : zero;
 
         public void Normalize()
@@ -99,10 +99,10 @@ namespace UnityEngine
         {
             float omega = 2f / smoothTime;
             float change = current - target;
-            float temp = (currentVelocity + omega * change) * Time.deltaTime;
-            float decay = (float)Math.Exp(-omega * Time.deltaTime);
-            currentVelocity = (currentVelocity - omega * temp) * decay;
-            return target + (change + temp) * decay;
+            float linearTerm = (currentVelocity + omega * change) * Time.deltaTime;
+            float decay = MathF.Exp(-omega * Time.deltaTime);
+            currentVelocity = (currentVelocity - omega * linearTerm) * decay;
+            return target + (change + linearTerm) * decay;
         }
     }
 
@@ -110,7 +110,7 @@ namespace UnityEngine
     {
         static readonly System.Random source = new System.Random();
 
-        public static float Range(float min, float max) => min + (float)source.NextDouble() * (max - min);
+        public static float Range(float min, float max) => min + source.NextSingle() * (max - min);
     }
 
     public static class Time
