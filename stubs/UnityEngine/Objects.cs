@@ -17,7 +17,7 @@ namespace UnityEngine
         // Clones the object with a copy of each of its components; the clone is in the scene.
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
+            GameObject source = original as GameObject ?? (original as Component).gameObject;
             GameObject clone = new GameObject(source.name + "(Clone)") { tag = source.tag };
             clone.transform.position = position;
             clone.transform.rotation = rotation;
@@ -36,7 +36,7 @@ namespace UnityEngine
             {
                 return clone as T;
             }
-            return (T)(Object)clone.components[source.components.IndexOf((Component)(Object)original)];
+            return clone.components[source.components.IndexOf(original as Component)] as T;
         }
     }
 
